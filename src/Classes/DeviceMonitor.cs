@@ -35,7 +35,7 @@ namespace DeviceManager.Classes
 
        public void DoPingThread()
        {
-
+           new Thread(() => DoPing(null, null)).Start();
        }
 
         /// <summary>

@@ -157,7 +157,7 @@ namespace DeviceManager.Classes
         /// Pulls the value that follows delStr out of the first line that contains it, and strips
         /// CR, LF and a trailing period. For example, "ServerName=Cam1.\r\n" becomes "Cam1".
         /// </summary>
-        private string RejustRequestValue(string val, string delStr)
+        internal static string RejustRequestValue(string val, string delStr)
         { 
             //reset the first setting word
             string newString = string.Empty;
@@ -203,10 +203,8 @@ namespace DeviceManager.Classes
 
         public string SetSystemDeviceName(string set)
         {
-            // The name is stored, but the request below does not send it. The stored value is used
-            // only when the reply is parsed.
             m_DeviceName = set;
-            string result = this.GetSetConfigSetting("cgi/admin/param.cgi", "set", "System.Info&name=ServerName");
+            string result = this.GetSetConfigSetting("cgi/admin/param.cgi", "update", "System.Info&ServerName=" + set);
             result = RejustRequestValue(result, "ServerName=");
             return result;
         }
@@ -228,14 +226,13 @@ namespace DeviceManager.Classes
             switch (type)
             {
                 case ActionType.Get:
+                    // The counter is set before both threads start, so the Login event fires once,
+                    // when the second read finishes.
+                    m_LoginCounting = 2;
                     Thread getDeviceName = new Thread(new ThreadStart(DoGetDeviceName));
                     getDeviceName.Start();
                     Thread getModelName = new Thread(new ThreadStart(DoGetModelName));
                     getModelName.Start();
-                    // The counter is set after both threads have started. A thread that finishes
-                    // first can therefore decrement a stale value, and the Login event may fire
-                    // early, fire twice, or not fire at all.
-                    m_LoginCounting = 2;
                     break;
                 case ActionType.Set:
                     break;
@@ -468,9 +465,7 @@ namespace DeviceManager.Classes
         }
         public bool SetNetworkUPnP(string set)
         {
-            // The set argument is not placed in this request, so the current Enabled value is what
-            // gets parsed.
-            string result = this.GetSetConfigSetting("cgi/admin/param.cgi", "update", "Network.UPnP&name=Enabled");
+            string result = this.GetSetConfigSetting("cgi/admin/param.cgi", "update", "Network.UPnP&Enabled=" + set);
             //rejust the return value string
             result = RejustRequestValue(result, "Enabled=");
             return ConvertNetworkUPnP(result);

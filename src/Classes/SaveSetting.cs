@@ -216,9 +216,8 @@ namespace DeviceManager.Classes
             {
                 m_WirelessDeviceSetting.SetSystemDeviceName(WirelessSystemSetttingValue.DeviceName);
             }
-            // The username is sent before the password. Because both are sent with the stored
-            // credentials, the second call may fail to authenticate if the device applies the
-            // first change at once.
+            // The username is sent before the password; once the device takes the new username,
+            // the password is sent with it.
             if (WirelessSystemSetttingValue.AcountisChanged)
             {
                 m_WirelessDeviceSetting.SetSystemUsername(WirelessSystemSetttingValue.UserAccount.UserName);

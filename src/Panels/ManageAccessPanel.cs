@@ -72,7 +72,7 @@ namespace DeviceManager.Panels
                     // separators than the device returned counts as new, and the old one is
                     // deleted.
                     string mac = GetControlByName(tableLayoutPanel_AllowList, "textBox_MAC" + (i + 1).ToString()).Text;
-                    if (mac == "")
+                    if (!IsMacFormat(mac))
                     {
                         continue;
                     }
@@ -166,6 +166,10 @@ namespace DeviceManager.Panels
         public ManageAccessPanel(Language language, UserType userType, Devices DeviceList)
         {
             InitializeComponent();
+            for (int Index = 0; Index < 14; Index++)
+            {
+                GetControlByName(tableLayoutPanel_AllowList, "textBox_MAC" + (Index + 1).ToString()).KeyPress += new KeyPressEventHandler(textBox_KeyPress);
+            }
             this.m_DeviceList = DeviceList;
             this.event_customer = new Customer(ref this.m_DeviceList, "Access");
             // This loop reads m_Device.MAC before m_Device has been assigned, so the field is
