@@ -118,7 +118,7 @@ namespace DeviceManager.Tests
 
                 List<string> dialogs = Ui.ClosingDialogs(panel.SaveSettting);
 
-                Assert.Single(dialogs);
+                Assert.Equal(new[] { "Pre-Share Key's length wrong, the characters legth should be '8 ~ 32'." }, dialogs);
                 Assert.Equal("", stub.Settings["PskKey"]);
             }
         }

@@ -88,7 +88,8 @@ namespace DeviceManager.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer closes each modal dialog that opens; returns the dialogs' texts.
+        /// Runs the action while a timer closes each modal dialog that opens; returns the dialogs' texts
+        /// (a message box's message, as Mono's message box keeps it).
         /// </summary>
         public static List<string> ClosingDialogs(Action action)
         {
@@ -99,7 +100,8 @@ namespace DeviceManager.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList())
                     {
-                        texts.Add(form is WaitingForm ? ((WaitingForm)form).ShowText : form.Text);
+                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        texts.Add(form is WaitingForm ? ((WaitingForm)form).ShowText : message != null ? (string)message.GetValue(form) : form.Text);
                         form.Close();
                     }
                 };

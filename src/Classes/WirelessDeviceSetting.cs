@@ -300,7 +300,6 @@ namespace DeviceManager.Classes
                 value.WPA2CipherSuite = GetValue("Wireless.Security", "WPA2Cipher");
                 value.PreShareKey = GetValue("Wireless.Security", "PskKey");
             }
-            value.UPnP = GetValue("Network.UPnP", "Enabled") == "yes";
             return value;
         }
 
