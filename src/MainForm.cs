@@ -121,7 +121,10 @@ namespace DeviceManager
                     m_DeviceList.APList.Add(e.Device);
                     index = m_DeviceList.APList.Count - 1;
                 }
-                m_DeviceList.APList[index] = e.Device;
+                else
+                {
+                    m_DeviceList.APList[index] = e.Device;
+                }
                 ShowDevice(index);
                 return;
             }
