@@ -63,11 +63,12 @@ namespace DeviceManager.Tests
 
             TextBox box = MacBox(panel, 7);
             box.Text = "00-11-22-33-44-55";
+            System.Reflection.MethodInfo onKeyPress = typeof(TextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             KeyPressEventArgs extra = new KeyPressEventArgs('6');
-            typeof(TextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { extra });
+            onKeyPress.Invoke(box, new object[] { extra });
             Assert.True(extra.Handled);
             KeyPressEventArgs back = new KeyPressEventArgs((char)Keys.Back);
-            typeof(TextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { back });
+            onKeyPress.Invoke(box, new object[] { back });
             Assert.False(back.Handled);
         }
 
