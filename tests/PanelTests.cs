@@ -47,6 +47,13 @@ namespace DeviceManager.Tests
                 Assert.Equal(new[] { "00-00-00-00-00-02", "00-00-00-00-00-03" }, stub.AccessLists["AccessAllow"].Select(e => e.Value));
                 Assert.Equal("00-00-00-00-00-03", MacBox(panel, 2).Text);
                 Assert.Equal("", MacBox(panel, 4).Text);
+
+                // A switch to Reject saves the boxes into the Reject list and leaves the Allow list.
+                Ui.Get<ComboBox>(panel, "comboBox_ControlMode").SelectedIndex = 2;
+                Assert.Equal(new[] { "OK" }, Ui.ClosingDialogs(panel.SaveSettting));
+                Assert.Equal("Reject", stub.Settings["AccessMode"]);
+                Assert.Equal(new[] { "00-00-00-00-00-02", "00-00-00-00-00-03" }, stub.AccessLists["AccessReject"].Select(e => e.Value));
+                Assert.Equal(2, stub.AccessLists["AccessAllow"].Count);
             }
         }
 
@@ -120,6 +127,12 @@ namespace DeviceManager.Tests
                 List<string> dialogs = Ui.ClosingDialogs(panel.SaveSettting);
 
                 Assert.Equal(new[] { "Pre-Share Key's length wrong, the characters legth should be '8 ~ 32'." }, dialogs);
+                Assert.Equal("", stub.Settings["PskKey"]);
+
+                Ui.Get<ComboBox>(panel, "comboBox_KeyFormat").SelectedIndex = 1;
+                Ui.Get<TextBox>(panel, "textBox_PreShareKey").Text = "0123456789abcdef0123";
+                dialogs = Ui.ClosingDialogs(panel.SaveSettting);
+                Assert.Equal(new[] { "Pre-Share Key's length wrong, the characters legth should be '64'." }, dialogs);
                 Assert.Equal("", stub.Settings["PskKey"]);
             }
         }

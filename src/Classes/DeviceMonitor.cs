@@ -24,7 +24,6 @@ namespace DeviceManager.Classes
         /// Static, so every DeviceMonitor instance shares the list last passed to a constructor.
         /// </summary>
         static private Components.Definition.Devices m_DeviceList;
-		private Components.Definition.DeviceInformation tempDevice;
         private System.Timers.Timer pingTimer;
        public DeviceMonitor(Components.Definition.Devices DeviceList)
        {
@@ -88,15 +87,24 @@ namespace DeviceManager.Classes
        private void DoPing(object source, ElapsedEventArgs e)
        {
            // Pings are sent one after another, so one round takes up to the sum of each device's
-           // timeout and can overlap the next tick.
+           // timeout and can overlap the next tick. Each round keeps its own copy of the device.
+           Components.Definition.DeviceInformation tempDevice;
            Ping pingSender = new Ping();
            for (int i = 0; i < m_DeviceList.APList.Count; i++)
            {
                if (!string.IsNullOrEmpty(m_DeviceList.APList[i].Auto_IP))
                {
                    //ping attempts
-                   PingReply reply = pingSender.Send(m_DeviceList.APList[i].Auto_IP);
-                   if (reply.Status == IPStatus.Success)
+                   // An address that cannot be pinged counts as unreachable, and the round goes on.
+                   PingReply reply = null;
+                   try
+                   {
+                       reply = pingSender.Send(m_DeviceList.APList[i].Auto_IP);
+                   }
+                   catch (System.Exception)
+                   {
+                   }
+                   if (reply != null && reply.Status == IPStatus.Success)
                    {
                        tempDevice = m_DeviceList.APList[i];
                        tempDevice.Active = true;
@@ -109,7 +117,7 @@ namespace DeviceManager.Classes
 
                        }
                    }
-                   else if (reply.Status != IPStatus.Success)
+                   else if (reply == null || reply.Status != IPStatus.Success)
                    {
                        tempDevice = m_DeviceList.APList[i];
                        tempDevice.Active = false;
@@ -122,6 +130,7 @@ namespace DeviceManager.Classes
                    }
                }
            }
+           pingSender.Dispose();
        }
 
        #endregion

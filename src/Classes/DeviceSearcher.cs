@@ -82,7 +82,15 @@ namespace DeviceManager.Classes
             int startpos = -1;
             string upnpResp;
             upnpParserThread = new List<Thread>();
-            s.SendTo(query, iep);
+            try
+            {
+                s.SendTo(query, iep);
+            }
+            catch (Exception)
+            {
+                s.Close();
+                throw;
+            }
             // Receive throws after 1.5 s with no data. The catch swallows it, so the loop still
             // gets to the overall m_timeout check below.
             s.ReceiveTimeout = 1500;
@@ -134,6 +142,11 @@ namespace DeviceManager.Classes
                     break;
                 }
             } while (ret != null || ret.Length > 0);
+            // The description downloads are waited for, so no device event comes after Finished.
+            foreach (Thread thPs in upnpParserThread)
+            {
+                thPs.Join();
+            }
             // Finished is raised here only if the IPNC search has already ended. SearchByIPNC
             // always raises its own Finished, so only one source normally signals the end.
             if (!m_IPNCSearchThread.IsAlive)
@@ -152,9 +165,10 @@ namespace DeviceManager.Classes
                 // while it loads.
                 doc.XmlResolver = null;
                 WebRequest request = WebRequest.Create(destUrl);
-                WebResponse response = request.GetResponse();
-                doc.Load(response.GetResponseStream());
-                response.Close();
+                using (WebResponse response = request.GetResponse())
+                {
+                    doc.Load(response.GetResponseStream());
+                }
                 System.Xml.XmlNamespaceManager nsmgr =
                     new System.Xml.XmlNamespaceManager(doc.NameTable);
                 nsmgr.AddNamespace("tns", "urn:schemas-upnp-org:device-1-0");

@@ -226,8 +226,8 @@ namespace DeviceManager.Classes
             switch (type)
             {
                 case ActionType.Get:
-                    // The counter is set before both threads start, so the Login event fires once,
-                    // when the second read finishes.
+                    // The counter is set before both threads start, and each read takes one off it
+                    // atomically, so the Login event fires once, when the second read finishes.
                     m_LoginCounting = 2;
                     Thread getDeviceName = new Thread(new ThreadStart(DoGetDeviceName));
                     getDeviceName.Start();
@@ -244,8 +244,7 @@ namespace DeviceManager.Classes
         private void DoGetDeviceName()
         {
             m_DeviceName = GetSystemDeviceName();
-            m_LoginCounting--;
-            if (OnIPCameraDeviceSettingEvent != null && m_LoginCounting == 0)
+            if (Interlocked.Decrement(ref m_LoginCounting) == 0 && OnIPCameraDeviceSettingEvent != null)
             {
                 OnIPCameraDeviceSettingEvent(this, new IPCameraDeviceSettingEventArgs(IPCameraDeviceSettingEventArgs.TYPE.Login, m_DeviceName, m_ModelName));
             }
@@ -254,8 +253,7 @@ namespace DeviceManager.Classes
         private void DoSetDeviceName()
         {
             m_DeviceName = SetSystemDeviceName(m_DeviceName);
-            m_LoginCounting--;
-            if (OnIPCameraDeviceSettingEvent != null && m_LoginCounting == 0)
+            if (Interlocked.Decrement(ref m_LoginCounting) == 0 && OnIPCameraDeviceSettingEvent != null)
             {
                 OnIPCameraDeviceSettingEvent(this, new IPCameraDeviceSettingEventArgs(IPCameraDeviceSettingEventArgs.TYPE.Login, m_DeviceName, m_ModelName));
             }
@@ -264,8 +262,7 @@ namespace DeviceManager.Classes
         public void DoGetModelName()
         {
             m_ModelName = GetSystemModelName();
-            m_LoginCounting--;
-            if (OnIPCameraDeviceSettingEvent != null && m_LoginCounting == 0)
+            if (Interlocked.Decrement(ref m_LoginCounting) == 0 && OnIPCameraDeviceSettingEvent != null)
             {
                 OnIPCameraDeviceSettingEvent(this, new IPCameraDeviceSettingEventArgs(IPCameraDeviceSettingEventArgs.TYPE.Login, m_DeviceName, m_ModelName));
             }
@@ -292,8 +289,11 @@ namespace DeviceManager.Classes
                 using (Stream responseStream = response.GetResponseStream())
                 {
                     // The image is copied into a new Bitmap, so it stays valid after the response
-                    // stream is closed. Any failure returns null.
-                    result = new Bitmap(Bitmap.FromStream(responseStream));
+                    // stream is closed, and the decoded one is released. Any failure returns null.
+                    using (Image image = Bitmap.FromStream(responseStream))
+                    {
+                        result = new Bitmap(image);
+                    }
                 }
 
             }

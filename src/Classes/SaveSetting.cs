@@ -185,6 +185,7 @@ namespace DeviceManager.Classes
             w.FlickerDot = false;
             w.ShowDialog();
             w.Close();
+            w.Dispose();
             w = null;
         }
 
@@ -195,6 +196,7 @@ namespace DeviceManager.Classes
             w.FlickerDot = false;
             w.ShowDialog();
             w.Close();
+            w.Dispose();
             w = null;
         }
         public void SaveWirelessSystemSetting(Components.Definition.ManageSystemSetttingValue WirelessSystemSetttingValue, Components.Definition.DeviceInformation m_Device)

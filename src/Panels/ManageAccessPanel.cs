@@ -64,6 +64,16 @@ namespace DeviceManager.Panels
             // the entry sync below is skipped until then.
             if (m_AccessList != null)                                                                                                                                                           //如果m_AccessList不為null
             {
+                // The list of the mode just saved is read again, so after a switch between Allow
+                // and Reject the boxes are compared with that mode's list, not the one loaded.
+                if (this.comboBox_ControlMode.Text == "Allow")
+                {
+                    m_AccessList = m_WirelessDeviceSetting.GetAccessAllowList();
+                }
+                else if (this.comboBox_ControlMode.Text == "Reject")
+                {
+                    m_AccessList = m_WirelessDeviceSetting.GetAccessRejectList();
+                }
                 List<DeviceManager.Classes.WirelessDeviceSetting.AccessInformation> newlist = new System.Collections.Generic.List<WirelessDeviceSetting.AccessInformation>();                    //建立一個有瑱空值的list
                 System.Collections.Generic.List<WirelessDeviceSetting.AccessInformation> oldlist = new System.Collections.Generic.List<WirelessDeviceSetting.AccessInformation>(m_AccessList);
                 for (int i = 0; i < 14; i++)
@@ -145,6 +155,7 @@ namespace DeviceManager.Panels
             mForm.FlickerDot = false;
             mForm.ShowDialog();
             mForm.Close();
+            mForm.Dispose();
             mForm = null;
         }
         public void showSaveOK()
@@ -154,6 +165,7 @@ namespace DeviceManager.Panels
             mForm.FlickerDot = false;
             mForm.ShowDialog();
             mForm.Close();
+            mForm.Dispose();
             mForm = null;
         }
         public void RevertSettting()

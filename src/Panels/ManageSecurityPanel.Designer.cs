@@ -169,6 +169,7 @@ namespace DeviceManager.Panels
             f.FlickerDot = false;
             f.ShowDialog();
             f.Close();
+            f.Dispose();
             f = null;
         }
 
@@ -183,6 +184,7 @@ namespace DeviceManager.Panels
             f.FlickerDot = false;
             f.ShowDialog();
             f.Close();
+            f.Dispose();
             f = null;
         }
 
@@ -306,9 +308,9 @@ namespace DeviceManager.Panels
             }
             if (this.comboBox_KeyFormat.Text == "Hex64")
             {
-                if (this.textBox_PreShareKey.Text.Length < 13 || this.textBox_PreShareKey.Text.Length > 64)
+                if (this.textBox_PreShareKey.Text.Length != 64)
                 {
-                    MessageBox.Show("Pre-Share Key's length wrong, the characters legth should be '13 ~ 64'.");
+                    MessageBox.Show("Pre-Share Key's length wrong, the characters legth should be '64'.");
                     returnValue = false;
                 }
             }
