@@ -133,7 +133,6 @@ namespace DeviceManager.Classes
         {
             NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
 
-            IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
             string localAddress = localIPAddress();
             // Without a 192.x local address no interface can be matched, so -1 is returned before
             // parsing.
@@ -194,20 +193,15 @@ namespace DeviceManager.Classes
             // so the bytes are reinterpreted without swapping.
             uint lIpAddress = (uint)BitConverter.ToInt32(local_ip.GetAddressBytes(), 0);                // get IP as uint
 
-            // Temporarily hold networkinterface and its properties
-            var networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
-            var computerProperties = IPGlobalProperties.GetIPGlobalProperties();
             // get the index of interface with the local ip
             index = getIfIndex();
             if (index == -1)
             { return 1; } // no interface with the local ip found
-            int local = 0;
-            IntPtr NTEInstance = new IntPtr(local);
+            IntPtr NTEInstance;
 
             // ptrNteContext is overwritten here; a second successful call replaces the context of
             // the first address.
-            uint test = AddIPAddress(lIpAddress, (uint)BitConverter.ToInt32(local_mask.GetAddressBytes(), 0), index, out ptrNteContext, out NTEInstance);
-            return test;
+            return AddIPAddress(lIpAddress, (uint)BitConverter.ToInt32(local_mask.GetAddressBytes(), 0), index, out ptrNteContext, out NTEInstance);
         }      
 
 		/// <summary>
