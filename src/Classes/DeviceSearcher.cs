@@ -312,8 +312,8 @@ namespace DeviceManager.Classes
             _data[3] = Convert.ToByte('m');
             _data[4] = Convert.ToByte('0');
             _data[5] = Convert.ToByte('1');
-            _data[6] = (Byte)0;
-            _data[7] = (Byte)20;
+            _data[6] = 0;
+            _data[7] = 20;
             // The probe is sent twice, 1 ms apart, so one lost broadcast datagram does not hide
             // all devices.
             u.Send(_data, _data.Length, broadCast_ept);
@@ -381,8 +381,8 @@ namespace DeviceManager.Classes
             _data[3] = Convert.ToByte('m');
             _data[4] = Convert.ToByte('0');
             _data[5] = Convert.ToByte('1');
-            _data[6] = (Byte)0;
-            _data[7] = (Byte)20;
+            _data[6] = 0;
+            _data[7] = 20;
             u.Send(_data, _data.Length, broadCast_ept);
 
             //receive data 建立EndPoint物件來接收封包
@@ -624,8 +624,8 @@ namespace DeviceManager.Classes
             _data[3] = Convert.ToByte('m');
             _data[4] = Convert.ToByte('0');
             _data[5] = Convert.ToByte('1');
-            _data[6] = (Byte)0;
-            _data[7] = (Byte)20;
+            _data[6] = 0;
+            _data[7] = 20;
             u.Send(_data, _data.Length, broadCast_ept);
 
             //receive data 建立EndPoint物件來接收封包
