@@ -104,7 +104,7 @@ namespace DeviceManager.Panels
                         WirelessDeviceSetting.AccessInformation data = new WirelessDeviceSetting.AccessInformation();
                         // The mode text plus the current tick count gives each added entry a name.
                         // Entries added in the same tick can share a name.
-                        data.Name = this.comboBox_ControlMode.Text + "_" + DateTime.Now.Ticks.ToString(); ;
+                        data.Name = this.comboBox_ControlMode.Text + "_" + DateTime.Now.Ticks.ToString();
                         data.MAC = mac;
                         newlist.Add(data);
                     }
