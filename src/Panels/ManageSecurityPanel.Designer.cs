@@ -631,7 +631,7 @@ namespace DeviceManager.Panels
             this.imageButton_PreShareKey = new Components.ImageButton.ImageButton();
             this.imageButton_UPnP = new Components.ImageButton.ImageButton();
             this.imageButton_KeyLength = new Components.ImageButton.ImageButton();
-            this.imageButton2 = new Components.ImageButton.ImageButton();
+            this.imageButton_WPA2CipherSuite = new Components.ImageButton.ImageButton();
             this.label_Weplen = new System.Windows.Forms.Label();
             this.label_WPA2CipherSuite = new System.Windows.Forms.Label();
             this.comboBox_Weplen = new System.Windows.Forms.ComboBox();
@@ -643,7 +643,7 @@ namespace DeviceManager.Panels
             ((System.ComponentModel.ISupportInitialize)(this.imageButton_PreShareKey)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.imageButton_UPnP)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.imageButton_KeyLength)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.imageButton2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageButton_WPA2CipherSuite)).BeginInit();
             this.SuspendLayout();
             // 
             // textBox_PreShareKey
@@ -748,7 +748,7 @@ namespace DeviceManager.Panels
             this.tableLayoutPanel.Controls.Add(this.checkBox_UPnP, 2, 6);
             this.tableLayoutPanel.Controls.Add(this.imageButton_UPnP, 1, 6);
             this.tableLayoutPanel.Controls.Add(this.imageButton_KeyLength, 1, 4);
-            this.tableLayoutPanel.Controls.Add(this.imageButton2, 1, 5);
+            this.tableLayoutPanel.Controls.Add(this.imageButton_WPA2CipherSuite, 1, 5);
             this.tableLayoutPanel.Controls.Add(this.label_Weplen, 2, 4);
             this.tableLayoutPanel.Controls.Add(this.label_WPA2CipherSuite, 2, 5);
             this.tableLayoutPanel.Controls.Add(this.comboBox_Weplen, 3, 4);
@@ -875,26 +875,26 @@ namespace DeviceManager.Panels
             this.imageButton_KeyLength.Visible = false;
             this.imageButton_KeyLength.ImageButtonEvent += new Components.ImageButton.ImageButton.ImageButtonEventHandler(this.OnImageButtonChecked);
             // 
-            // imageButton2
+            // imageButton_WPA2CipherSuite
             // 
-            this.imageButton2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(239)))), ((int)(((byte)(239)))));
-            this.imageButton2.CheckboxType = true;
-            this.imageButton2.Checked = false;
-            this.imageButton2.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.imageButton2.DownImage = global::DeviceManager.Properties.Resources.search_btn_select_on;
-            this.imageButton2.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.imageButton2.HoverColor = System.Drawing.Color.Empty;
-            this.imageButton2.HoverImage = null;
-            this.imageButton2.KeepDown = false;
-            this.imageButton2.Location = new System.Drawing.Point(23, 147);
-            this.imageButton2.Name = "imageButton2";
-            this.imageButton2.NormalImage = global::DeviceManager.Properties.Resources.search_btn_select_off;
-            this.imageButton2.Size = new System.Drawing.Size(25, 25);
-            this.imageButton2.TabIndex = 21;
-            this.imageButton2.TabStop = false;
-            this.imageButton2.TextAlign = Components.ImageButton.ImageButton.ImageButtonContentAlignment.MiddleRight;
-            this.imageButton2.Visible = false;
-            this.imageButton2.ImageButtonEvent += new Components.ImageButton.ImageButton.ImageButtonEventHandler(this.OnImageButtonChecked);
+            this.imageButton_WPA2CipherSuite.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(239)))), ((int)(((byte)(239)))));
+            this.imageButton_WPA2CipherSuite.CheckboxType = true;
+            this.imageButton_WPA2CipherSuite.Checked = false;
+            this.imageButton_WPA2CipherSuite.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.imageButton_WPA2CipherSuite.DownImage = global::DeviceManager.Properties.Resources.search_btn_select_on;
+            this.imageButton_WPA2CipherSuite.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.imageButton_WPA2CipherSuite.HoverColor = System.Drawing.Color.Empty;
+            this.imageButton_WPA2CipherSuite.HoverImage = null;
+            this.imageButton_WPA2CipherSuite.KeepDown = false;
+            this.imageButton_WPA2CipherSuite.Location = new System.Drawing.Point(23, 147);
+            this.imageButton_WPA2CipherSuite.Name = "imageButton_WPA2CipherSuite";
+            this.imageButton_WPA2CipherSuite.NormalImage = global::DeviceManager.Properties.Resources.search_btn_select_off;
+            this.imageButton_WPA2CipherSuite.Size = new System.Drawing.Size(25, 25);
+            this.imageButton_WPA2CipherSuite.TabIndex = 21;
+            this.imageButton_WPA2CipherSuite.TabStop = false;
+            this.imageButton_WPA2CipherSuite.TextAlign = Components.ImageButton.ImageButton.ImageButtonContentAlignment.MiddleRight;
+            this.imageButton_WPA2CipherSuite.Visible = false;
+            this.imageButton_WPA2CipherSuite.ImageButtonEvent += new Components.ImageButton.ImageButton.ImageButtonEventHandler(this.OnImageButtonChecked);
             // 
             // label_Weplen
             // 
@@ -974,7 +974,7 @@ namespace DeviceManager.Panels
             ((System.ComponentModel.ISupportInitialize)(this.imageButton_PreShareKey)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.imageButton_UPnP)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.imageButton_KeyLength)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.imageButton2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageButton_WPA2CipherSuite)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -992,7 +992,7 @@ namespace DeviceManager.Panels
         private Components.ImageButton.ImageButton imageButton_UPnP;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
         private Components.ImageButton.ImageButton imageButton_KeyLength;
-        private Components.ImageButton.ImageButton imageButton2;
+        private Components.ImageButton.ImageButton imageButton_WPA2CipherSuite;
         private System.Windows.Forms.Label label_Weplen;
         private System.Windows.Forms.Label label_WPA2CipherSuite;
         private System.Windows.Forms.ComboBox comboBox_Weplen;
